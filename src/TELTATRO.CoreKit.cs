@@ -22,6 +22,10 @@ namespace TELTATRO.CoreKit {
 			classes.CreateSubKey(progId).SetValue("", description);
 			classes.CreateSubKey(progId + @"\shell\open\command").SetValue("", "\"" + Url.FinalExecutablePath + "\" \"%1\"");
 		}
+		public static void UnregisterFileExtension(string extension, string progId) {
+			classes.DeleteSubKeyTree("." + extension, false);
+			classes.DeleteSubKeyTree(progId, false);
+		}
 	}
 
 	public abstract class StringManager {

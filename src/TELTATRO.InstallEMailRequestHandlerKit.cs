@@ -64,6 +64,7 @@ namespace TELTATRO.InstallEMailRequestHandlerKit {
 		}
 
 		protected void RunUninstallScript() {
+			Registry.UnregisterFileExtension("mcrequest", "TELTATRO.TorbeTraEMailRequest");
 		}
 	}
 

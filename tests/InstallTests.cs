@@ -30,5 +30,7 @@ public class InstallTests {
 		installer.Commit(new Hashtable());
 		Assert.Equal("TELTATRO.TorbeTraEMailRequest", Registry.ClassesRoot.OpenSubKey(".mcrequest").GetValue(""));
 		Assert.EndsWith("EMailRequestHandler.exe", Url.FinalExecutablePath.ToString());
+		installer.Uninstall(new Hashtable());
+		Assert.Null(Registry.ClassesRoot.OpenSubKey(".mcrequest"));
 	}
 }
