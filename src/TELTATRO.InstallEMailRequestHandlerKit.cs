@@ -73,6 +73,6 @@ namespace TELTATRO.InstallEMailRequestHandlerKit {
 		/// Passing this type lets lookups resolve against this assembly, with the given text as the
 		/// fallback.
 		/// </summary>
-		public static new string Get(int id, string s) { return StringManager.Get(typeof(LocalizedStrings), id, s); }
+		public static string Get(int id, string s) { return StringManager.Get(typeof(LocalizedStrings), id, s); }
 	}
 }
