@@ -12,10 +12,9 @@ namespace TELTATRO.InstallEMailRequestHandlerKit {
 		public static void InstallStandAlone() {
 			IUrl oldPath = Url.FinalExecutablePath;
 			try {
-				string exe = (new EMailRequestHandlerCustomInstaller()).ApplicationExecutable;
 				// The registration reads the global executable path, so it is pointed at the
 				// handler in the startup folder only for this call.
-				Url.FinalExecutablePath = Url.StartupPath.AddFile(exe);
+				Url.FinalExecutablePath = Url.StartupPath.AddFile(new EMailRequestHandlerCustomInstaller().ApplicationExecutable);
 				Install();
 			} finally {
 				// Restores the previous path even when registration throws, so later code never
